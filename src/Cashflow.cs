@@ -20,7 +20,7 @@ namespace Calculation
             MortgageBalance = new List<double>();
             double LoanAmount = SalePrice - Deposit + Fees;
             decimal years = (decimal)LoanTerm;
-            weeks = 0;
+            weeks = -1;
             paidOff = 0;
             interest = 0;
             // Runs one step per week of the term, stopping early once the balance reaches zero.
@@ -41,9 +41,9 @@ namespace Calculation
                 {
                     LoanRate = Convert.ToDouble(variedValues[year.ToString()]);
                 }
-                // Interest-only ends at a year boundary once the completed years exceed
-                // InterestOnlyYears, so it lasts one year longer than the count.
-                if (InterestOnly && Math.IEEERemainder(i, 52) == 0 && i != 0 && (i / 52) > InterestOnlyYears)
+                // Interest-only ends at the year boundary once the completed years reach
+                // InterestOnlyYears.
+                if (InterestOnly && Math.IEEERemainder(i, 52) == 0 && i != 0 && (i / 52) >= InterestOnlyYears)
                 {
                     InterestOnly = false;
                 }
@@ -69,9 +69,8 @@ namespace Calculation
                     paidOff = i;
                     break;
                 }
-                // Stores the first week with positive cash flow; a positive first week (index 0)
-                // leaves it at 0, looking unset.
-                if (weeks == 0 && weeklyFlow > 0)
+                // Stores the first week with positive cash flow; -1 while there is none.
+                if (weeks == -1 && weeklyFlow > 0)
                 {
                     weeks = i;
                 }

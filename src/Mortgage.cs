@@ -14,10 +14,10 @@ namespace Calculation
         //n = Loan length times by 12 (months)
         public static decimal MonthlyRepayments(decimal interestRate, decimal mortgageLength, decimal mortgageAmount)
         {
-            // Rate is a percentage per year, turned into a monthly fraction. A zero rate makes the
-            // denominator zero and the division throws.
+            // Rate is a percentage per year, turned into a monthly fraction.
             decimal r = interestRate / 100 / 12;
             decimal n = mortgageLength * 12;
+            if (r == 0) return mortgageAmount / n;
             decimal M = mortgageAmount * ( (r * (decimal)Math.Pow(1 + (double)r, (double)(n)))/((decimal)Math.Pow(1 + (double)r, (double)(n))-1));
             return M;
         }

@@ -23,6 +23,13 @@ public class CalculationTests
     }
 
     [Fact]
+    public void Repayments_AtZeroRateRepayInEqualParts()
+    {
+        Assert.Equal(1000m, Mortgage.MonthlyRepayments(0, 10, 120000));
+        Assert.Equal(1000m * 12 / 52, Mortgage.WeeklyRepayments(0, 10, 120000));
+    }
+
+    [Fact]
     public void WeeklyCashFlow_PrincipalAndInterestOrInterestOnly()
     {
         // Loan 400000; rent 700 less 5200/52 and 50 of expenses, less 495.53 or 384.62.
@@ -59,6 +66,25 @@ public class CalculationTests
         // and 550.34 at 6%, so the weekly flow falls by about 20.17 × 12 / 52 = 4.65.
         Assert.Equal(41878.40, balances[103], 2);
         Assert.Equal(4.65, flows[103] - flows[104], 2);
+    }
+
+    [Fact]
+    public void Projection_InterestOnlyLastsItsYears()
+    {
+        Cashflow.ExtraPaymentsCashflow(500000, 100000, 0, 0, 0, 30, 5, 400, 0, 0, true, 2, false, null, out _, out _, out _, out List<double> balances);
+
+        Assert.Equal(400000, balances[103], 6);
+        Assert.True(balances[104] < 400000);
+    }
+
+    [Fact]
+    public void Projection_FirstPositiveWeek()
+    {
+        Project(0, false, null, out int weeks, out _, out _, out _);
+        Assert.Equal(0, weeks);
+
+        Cashflow.ExtraPaymentsCashflow(100000, 50000, 0, 0, 0, 10, 5, 0, 0, 0, false, 0, false, null, out weeks, out _, out _, out _);
+        Assert.Equal(-1, weeks);
     }
 
     [Fact]

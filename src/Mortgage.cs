@@ -26,15 +26,13 @@ namespace Calculation
             decimal M = MonthlyRepayments(interestRate, mortgageLength, mortgageAmount);
             // Spreads twelve monthly payments over 26 fortnights rather than amortising
             // fortnightly.
-            decimal F = M * 12 / 26;
-            return F;
+            return M * 12 / 26;
         }
         public static decimal WeeklyRepayments(decimal interestRate, decimal mortgageLength, decimal mortgageAmount)
         {
             decimal M = MonthlyRepayments(interestRate, mortgageLength, mortgageAmount);
             // Twelve monthly payments spread over 52 weeks.
-            decimal W = M * 12 / 52;
-            return W;
+            return M * 12 / 52;
         }
     }
 }

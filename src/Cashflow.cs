@@ -14,7 +14,7 @@ namespace Calculation
             double OtherExpenses = YearlyExpenses / 52 + WeeklyExpenses;
             return ExpectedIncome - Repayment - OtherExpenses;
         }
-        public static List<double> ExtraPaymentsCashflow(double SalePrice, double Deposit, double Fees, double YearlyExpenses, double WeeklyExpenses, double LoanTerm, double LoanRate, double ExpectedIncome, double YearlyIncrease, double ExtraRepayments, bool InterestOnly, double InterestOnlyYears, bool varied,System.Collections.Hashtable variedValues, out int weeks, out int paidOff,out double interest, out List<double> MortgageBalance)
+        public static List<double> ExtraPaymentsCashflow(double SalePrice, double Deposit, double Fees, double YearlyExpenses, double WeeklyExpenses, double LoanTerm, double LoanRate, double ExpectedIncome, double YearlyIncrease, double ExtraRepayments, bool InterestOnly, double InterestOnlyYears, bool varied,Hashtable variedValues, out int weeks, out int paidOff,out double interest, out List<double> MortgageBalance)
         {
             List<double> Cashflow = new List<double>();
             MortgageBalance = new List<double>();
